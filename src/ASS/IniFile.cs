@@ -1123,15 +1123,15 @@ namespace ASS
         }
        
         /// <summary>
-        /// Clamps rather than rejects, so this always returns true and never sets errMsg. The upper
-        /// clamp is DISTANCE_NUM_DEFAULT (3), not 3 - 1. A stored value of 3 survives and would be
-        /// out of range if used to index the three-element select arrays.
+        /// Clamps rather than rejects, so this always returns true and never sets errMsg. The value
+        /// is kept within the indexes 0 to DISTANCE_NUM_DEFAULT - 1 of the three-element select
+        /// arrays.
         /// </summary>
         public bool SetDefaultListSelect(int type)
         {
-            if (type > DISTANCE_NUM_DEFAULT)
+            if (type > DISTANCE_NUM_DEFAULT - 1)
             {
-                type = DISTANCE_NUM_DEFAULT;
+                type = DISTANCE_NUM_DEFAULT - 1;
             }
             if (type < 0)
             {
