@@ -64,9 +64,9 @@ namespace SensorShow2.Tests
       var timer = new System.Windows.Forms.Timer { Interval = 50 };
       timer.Tick += (sender, e) =>
       {
-        timer.Stop();
         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
         {
+          // Mono's message box keeps its text in this field.
           FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
           if (text != null)
           {
@@ -81,7 +81,6 @@ namespace SensorShow2.Tests
             form.Close();
           }
         }
-        timer.Start();
       };
       timer.Start();
       try

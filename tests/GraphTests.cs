@@ -37,6 +37,18 @@ namespace SensorShow2.Tests
       Assert.Equal(500, AxisY.Maximum);
     }
 
+    [Fact]
+    public void AutoScaleWithoutAReadingUsesTheFailedValueClampedAtZero()
+    {
+      Find<RadioButton>(form, "RB_AUTO").Checked = true;
+
+      Assert.Empty(Answering(() => Click(form, "BTN_SCALE")));
+
+      // No port is open: the reading is -1, -0.01 MHz, so the band is 0 to 49.
+      Assert.Equal(0, AxisY.Minimum);
+      Assert.Equal(49, AxisY.Maximum);
+    }
+
     [Theory]
     [InlineData("RB_CNT", "30000", "10000", 63, 63, 255)]
     [InlineData("RB_FREQ", "400", "20", 63, 255, 63)]

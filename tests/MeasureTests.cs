@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using ASS;
 using Xunit;
 
@@ -93,8 +94,10 @@ namespace SensorShow2.Tests
 
       Click(form, "BTN_START");
 
-      Assert.Equal(134, Find<System.Windows.Forms.DataVisualization.Charting.Chart>(form, "CH_GRAPH").ChartAreas[0].AxisY.Minimum);
-      Assert.Equal(234, Find<System.Windows.Forms.DataVisualization.Charting.Chart>(form, "CH_GRAPH").ChartAreas[0].AxisY.Maximum);
+      // 184.25 MHz, ±50
+      Axis axisY = Find<Chart>(form, "CH_GRAPH").ChartAreas["ChartArea1"].AxisY;
+      Assert.Equal(134, axisY.Minimum);
+      Assert.Equal(234, axisY.Maximum);
     }
 
     [Fact]
