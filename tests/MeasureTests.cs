@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ASS;
@@ -98,6 +99,30 @@ namespace SensorShow2.Tests
       Axis axisY = Find<Chart>(form, "CH_GRAPH").ChartAreas["ChartArea1"].AxisY;
       Assert.Equal(134, axisY.Minimum);
       Assert.Equal(234, axisY.Maximum);
+    }
+
+    [Fact]
+    public void AutoScaleDuringARunLeavesTheRunsReadingsWhole()
+    {
+      StartBoxAndProgram(18425);
+      Find<RadioButton>(form, "RB_CNT").Checked = true;
+      Find<CheckBox>(form, "CB_LOG").Checked = true;
+      Find<TextBox>(form, "TB_INTERVAL").Text = "0";
+      Click(form, "BTN_START");
+
+      Assert.Empty(Answering(() =>
+      {
+        for (int press = 0; press < 20; press++)
+        {
+          Click(form, "BTN_SCALE");
+          Application.DoEvents();
+          Thread.Sleep(10);
+        }
+      }));
+      Assert.True(Find<Button>(form, "BTN_STOP").Enabled);
+      Click(form, "BTN_STOP");
+
+      Assert.All(Log("LOG000.csv").Skip(3), line => Assert.Matches(@"^\d+,18425$", line));
     }
 
     [Fact]

@@ -426,13 +426,18 @@ namespace ASS
         // Single command byte 97 asks the box for one count value; the reply length depends on the
         // sensor bit width.
         buffer[0] = 97;
-        SP_RS232C.Write(buffer, 0, 1);
-        // Bytes to read, rounded up from the bit width: 16 bits gives 2 bytes, 24 bits gives 3.
-        // The 4-byte buffer caps this at 32 bits.
-        byteNum = (ini.GetSensorBit() + 7) / 8;
-        for (i = 0; i < byteNum; i++)
+        // The worker and the scale button both ask, so one exchange at a time keeps their replies
+        // apart.
+        lock (SP_RS232C)
         {
-          SP_RS232C.Read(buffer, i, 1);
+          SP_RS232C.Write(buffer, 0, 1);
+          // Bytes to read, rounded up from the bit width: 16 bits gives 2 bytes, 24 bits gives 3.
+          // The 4-byte buffer caps this at 32 bits.
+          byteNum = (ini.GetSensorBit() + 7) / 8;
+          for (i = 0; i < byteNum; i++)
+          {
+            SP_RS232C.Read(buffer, i, 1);
+          }
         }
         // Reply bytes are little-endian. For 3 bytes 0x10, 0x27, 0x00 the value is 16 + 39*256 + 0
         // = 10000.
@@ -456,29 +461,33 @@ namespace ASS
       timer1.Stop();
       // Index 0 holds -1 until the worker posts a new value, so a tick with nothing new only
       // checks whether to stop.
-      if (cntAveListCpy[0] >= 0)
+      // The lock keeps the worker from posting between the read and the reset below.
+      lock (cntAveListCpy)
       {
-        double count = cntAveListCpy[cntAveListCpy.Count - 1];
-        TB_CNT.Text = count.ToString(FORMAT_COUNT);
-        // Count divided by measure time in microseconds gives counts per microsecond, which equals
-        // MHz: 5000 counts over 1000 us is 5 MHz.
-        double frequency = count / ini.GetMeasureTime();
-        TB_FREQ.Text = frequency.ToString(FORMAT_FREQUENCY);
-        // The distance box always uses type 2, whatever the graph shows; the negative range
-        // markers are shown as text rather than a number.
-        double distance = ConvertValue(count, 2);
-        if (distance >= 0)
+        if (cntAveListCpy[0] >= 0)
         {
-          TB_DISTANCE.Text = distance.ToString(FORMAT_DISTANCE);
+          double count = cntAveListCpy[cntAveListCpy.Count - 1];
+          TB_CNT.Text = count.ToString(FORMAT_COUNT);
+          // Count divided by measure time in microseconds gives counts per microsecond, which equals
+          // MHz: 5000 counts over 1000 us is 5 MHz.
+          double frequency = count / ini.GetMeasureTime();
+          TB_FREQ.Text = frequency.ToString(FORMAT_FREQUENCY);
+          // The distance box always uses type 2, whatever the graph shows; the negative range
+          // markers are shown as text rather than a number.
+          double distance = ConvertValue(count, 2);
+          if (distance >= 0)
+          {
+            TB_DISTANCE.Text = distance.ToString(FORMAT_DISTANCE);
+          }
+          else
+          {
+            TB_DISTANCE.Text = MSG_ERROR_DISTANCE;
+          }
+          DrawGraph(cntAveListCpy, cntTimeListCpy);
+          // Marks the handoff cell as consumed so the same value is not drawn twice.
+          cntAveListCpy[0] = -1;
+          cntTimeListCpy[0] = -1;
         }
-        else
-        {
-          TB_DISTANCE.Text = MSG_ERROR_DISTANCE;
-        }
-        DrawGraph(cntAveListCpy, cntTimeListCpy);
-        // Marks the handoff cell as consumed so the same value is not drawn twice.
-        cntAveListCpy[0] = -1;
-        cntTimeListCpy[0] = -1;
       }
       // The timer, not the worker, calls MeasureStop, so controls and the log file are touched
       // only on the UI thread.
@@ -540,8 +549,11 @@ namespace ASS
           }
           // Only the last average of the batch goes to the display slot; index 0 is the single
           // handoff cell that TimerEvent reads and resets to -1.
-          cntAveListCpy[0] = aveList[aveList.Count - 1];
-          cntTimeListCpy[0] = timeList[timeList.Count - 1];
+          lock (cntAveListCpy)
+          {
+            cntAveListCpy[0] = aveList[aveList.Count - 1];
+            cntTimeListCpy[0] = timeList[timeList.Count - 1];
+          }
           // Every reading of the batch is logged, converted to the graph type selected at this
           // moment.
           if (ini.GetLogCheck())
