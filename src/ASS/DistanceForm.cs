@@ -84,8 +84,7 @@ namespace ASS
 			this.TB_CALC_2.Text = this.ini.numParameterCalc[2].ToString();
 			this.TB_CALC_3.Text = this.ini.numParameterCalc[3].ToString();
 			this.TB_CALC_4.Text = this.ini.numParameterCalc[4].ToString();
-			bool flag = this.ini.GetDisType() == 0;
-			if (flag)
+			if (this.ini.GetDisType() == IniFile.DISTANCE_DEFAULT)
 			{
 				// Setting Checked raises CheckedChanged and enables controls, but CB_OFFSET is not
 				// loaded yet, so the enable state is applied again below.
@@ -101,8 +100,7 @@ namespace ASS
 			this.CB_DEFAULT.SelectedIndex = this.ini.GetDefaultListSelect();
 			this.LBL_0.Text = this.ini.GetOffsetDistance().ToString() + "umの時、周波数";
 			this.TB_OFFSET_FREQUENCY.Text = this.ini.numOffsetFrequency[this.ini.GetDefaultListSelect()].ToString();
-			bool flag2 = this.RB_DEFAULT.Checked;
-			if (flag2)
+			if (this.RB_DEFAULT.Checked)
 			{
 				this.SELECT_DEFAULT();
 			}
@@ -119,8 +117,7 @@ namespace ASS
 			this.TB_CALC_2.Enabled = false;
 			this.TB_CALC_3.Enabled = false;
 			this.TB_CALC_4.Enabled = false;
-			bool flag = !this.CB_OFFSET.Checked;
-			if (flag)
+			if (!this.CB_OFFSET.Checked)
 			{
 				this.TB_OFFSET_FREQUENCY.Enabled = false;
 			}
@@ -150,7 +147,7 @@ namespace ASS
 		/// </summary>
 		private void BTN_OK_Click(object sender, EventArgs e)
 		{
-			bool flag = false;
+			bool isInvalid = false;
 			try
 			{
 				// The boxes are parsed with the current culture's number format. A later failure
@@ -160,38 +157,32 @@ namespace ASS
 				this.ini.numParameterCalc[2] = double.Parse(this.TB_CALC_2.Text);
 				this.ini.numParameterCalc[3] = double.Parse(this.TB_CALC_3.Text);
 				this.ini.numParameterCalc[4] = double.Parse(this.TB_CALC_4.Text);
-				bool @checked = this.RB_DEFAULT.Checked;
-				if (@checked)
+				if (this.RB_DEFAULT.Checked)
 				{
-					bool flag2 = !this.ini.SetDisType(0);
-					if (flag2)
+					if (!this.ini.SetDisType(IniFile.DISTANCE_DEFAULT))
 					{
-						flag = true;
+						isInvalid = true;
 					}
 				}
 				else
 				{
-					bool flag3 = !this.ini.SetDisType(1);
-					if (flag3)
+					if (!this.ini.SetDisType(IniFile.DISTANCE_PARAMETER))
 					{
-						flag = true;
+						isInvalid = true;
 					}
 				}
-				bool flag4 = !this.ini.SetOffsetCheck(this.CB_OFFSET.Checked);
-				if (flag4)
+				if (!this.ini.SetOffsetCheck(this.CB_OFFSET.Checked))
 				{
-					flag = true;
+					isInvalid = true;
 				}
-				bool flag5 = !this.ini.SetDefaultListSelect(this.CB_DEFAULT.SelectedIndex);
-				if (flag5)
+				if (!this.ini.SetDefaultListSelect(this.CB_DEFAULT.SelectedIndex))
 				{
-					flag = true;
+					isInvalid = true;
 				}
 				// The measured frequency is stored for the selected preset even in parameter mode,
 				// so every mode requires a parseable value in this box.
 				this.ini.numOffsetFrequency[this.CB_DEFAULT.SelectedIndex] = double.Parse(this.TB_OFFSET_FREQUENCY.Text);
-				bool checked2 = this.RB_DEFAULT.Checked;
-				if (checked2)
+				if (this.RB_DEFAULT.Checked)
 				{
 					// Copies the five coefficients of the chosen preset row into the active set.
 					this.ini.numCalc[0] = this.ini.numSelectCalc[this.CB_DEFAULT.SelectedIndex, 0];
@@ -199,15 +190,13 @@ namespace ASS
 					this.ini.numCalc[2] = this.ini.numSelectCalc[this.CB_DEFAULT.SelectedIndex, 2];
 					this.ini.numCalc[3] = this.ini.numSelectCalc[this.CB_DEFAULT.SelectedIndex, 3];
 					this.ini.numCalc[4] = this.ini.numSelectCalc[this.CB_DEFAULT.SelectedIndex, 4];
-					bool @checked3 = this.CB_OFFSET.Checked;
-					if (@checked3)
+					if (this.CB_OFFSET.Checked)
 					{
 						// Offset is the preset reference frequency minus the measured one, e.g.
 						// preset 5.0 MHz and measured 4.8 MHz give 0.2.
 						this.ini.numCalcOffset = this.ini.numSelectFrequency[this.CB_DEFAULT.SelectedIndex] - this.ini.numOffsetFrequency[this.CB_DEFAULT.SelectedIndex];
 					}
-					bool flag6 = !this.CB_OFFSET.Checked;
-					if (flag6)
+					if (!this.CB_OFFSET.Checked)
 					{
 						this.ini.numCalcOffset = 0.0;
 					}
@@ -222,10 +211,9 @@ namespace ASS
 					// User-entered coefficients are used without any per-sensor offset.
 					this.ini.numCalcOffset = 0.0;
 				}
-				bool flag7 = flag;
-				if (flag7)
+				if (isInvalid)
 				{
-					MessageBox.Show("設定値が異常です。", "SensorShow2", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show("設定値が異常です。", CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				else
 				{
@@ -238,7 +226,7 @@ namespace ASS
 				// throws.
 				try
 				{
-					MessageBox.Show("設定値が異常です。", "SensorShow2", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show("設定値が異常です。", CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				catch (Exception)
 				{
@@ -253,8 +241,7 @@ namespace ASS
 
 		private void RB_DEFAULT_CheckedChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.RB_DEFAULT.Checked;
-			if (@checked)
+			if (this.RB_DEFAULT.Checked)
 			{
 				this.SELECT_DEFAULT();
 			}
@@ -262,8 +249,7 @@ namespace ASS
 
 		private void RB_PARAMETER_CheckedChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.RB_PARAMETER.Checked;
-			if (@checked)
+			if (this.RB_PARAMETER.Checked)
 			{
 				this.SELECT_PARAMETER();
 			}
@@ -271,8 +257,7 @@ namespace ASS
 
 		private void CB_OFFSET_CheckedChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.CB_OFFSET.Checked;
-			if (@checked)
+			if (this.CB_OFFSET.Checked)
 			{
 				this.TB_OFFSET_FREQUENCY.Enabled = true;
 			}
@@ -291,8 +276,7 @@ namespace ASS
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -539,7 +523,7 @@ namespace ASS
 			base.MaximizeBox = false;
 			base.Name = "DistanceForm";
 			base.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "SensorShow2";
+			this.Text = CAPTION;
 			this.groupBox2.ResumeLayout(false);
 			this.groupBox2.PerformLayout();
 			base.ResumeLayout(false);
