@@ -178,11 +178,11 @@ namespace ASS
       TB_AVE.Text = ini.GetAverageTimes().ToString();
       TB_BIT.Text = ini.GetSensorBit().ToString();
       TB_ONCE.Text = ini.GetNumOnce().ToString();
-      if (ini.GetGraphType() == 0)
+      if (ini.GetGraphType() == IniFile.GRAPH_COUNT)
       {
         RB_CNT.Checked = true;
       }
-      else if (ini.GetGraphType() == 1)
+      else if (ini.GetGraphType() == IniFile.GRAPH_FREQUENCY)
       {
         RB_FREQ.Checked = true;
       }
@@ -199,7 +199,7 @@ namespace ASS
         CB_LOG.Checked = false;
       }
       TB_LOG.Text = "";
-      if (ini.GetScaleCheck() == 0)
+      if (ini.GetScaleCheck() == IniFile.SCALE_AUTO)
       {
         RB_AUTO.Checked = true;
         TB_MAX.Enabled = false;
@@ -211,12 +211,12 @@ namespace ASS
         TB_MAX.Enabled = true;
         TB_MIN.Enabled = true;
       }
-      if (ini.GetGraphType() == 0)
+      if (ini.GetGraphType() == IniFile.GRAPH_COUNT)
       {
         TB_MAX.Text = ini.GetCntMax().ToString();
         TB_MIN.Text = ini.GetCntMin().ToString();
       }
-      else if (ini.GetGraphType() == 1)
+      else if (ini.GetGraphType() == IniFile.GRAPH_FREQUENCY)
       {
         TB_MAX.Text = ini.GetFreqMax().ToString();
         TB_MIN.Text = ini.GetFreqMin().ToString();
@@ -312,15 +312,15 @@ namespace ASS
         int type;
         if (RB_CNT.Checked)
         {
-          type = 0;
+          type = IniFile.GRAPH_COUNT;
         }
         else if (RB_FREQ.Checked)
         {
-          type = 1;
+          type = IniFile.GRAPH_FREQUENCY;
         }
         else
         {
-          type = 2;
+          type = IniFile.GRAPH_DISTANCE;
         }
         if (!ini.SetGraphType(type))
         {
@@ -334,11 +334,11 @@ namespace ASS
         }
         if (RB_AUTO.Checked)
         {
-          type = 0;
+          type = IniFile.SCALE_AUTO;
         }
         else
         {
-          type = 1;
+          type = IniFile.SCALE_MANUAL;
         }
         if (!ini.SetScaleCheck(type))
         {
@@ -352,7 +352,7 @@ namespace ASS
           MessageBox.Show(MSG_ERROR_VALUE, CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
           return false;
         }
-        if (ini.GetGraphType() == 0)
+        if (ini.GetGraphType() == IniFile.GRAPH_COUNT)
         {
           if (!ini.SetCntMax(uint.Parse(TB_MAX.Text)))
           {
@@ -365,7 +365,7 @@ namespace ASS
             return false;
           }
         }
-        else if (ini.GetGraphType() == 1)
+        else if (ini.GetGraphType() == IniFile.GRAPH_FREQUENCY)
         {
           if (!ini.SetFreqMax(int.Parse(TB_MAX.Text)))
           {
@@ -474,7 +474,7 @@ namespace ASS
           TB_FREQ.Text = frequency.ToString(FORMAT_FREQUENCY);
           // The distance box always uses type 2, whatever the graph shows; the negative range
           // markers are shown as text rather than a number.
-          double distance = ConvertValue(count, 2);
+          double distance = ConvertValue(count, IniFile.GRAPH_DISTANCE);
           if (distance >= 0)
           {
             TB_DISTANCE.Text = distance.ToString(FORMAT_DISTANCE);
@@ -596,11 +596,11 @@ namespace ASS
       {
         graphType = ini.GetGraphType();
       }
-      if (graphType == 0)
+      if (graphType == IniFile.GRAPH_COUNT)
       {
         result = cntValue;
       }
-      else if (graphType == 1)
+      else if (graphType == IniFile.GRAPH_FREQUENCY)
       {
         result = cntValue / ini.GetMeasureTime();
       }
@@ -613,7 +613,7 @@ namespace ASS
         // Range checking runs only for distance type 0. Below the selected minimum frequency the
         // result becomes DISTANCE_OVER_FAR, above the maximum DISTANCE_OVER_NEAR; both are
         // negative so callers can test for < 0.
-        if (ini.GetDisType() == 0)
+        if (ini.GetDisType() == IniFile.DISTANCE_DEFAULT)
         {
           if (frequency < ini.numSelectMinFrequency[ini.GetDefaultListSelect()])
           {
@@ -671,7 +671,7 @@ namespace ASS
           }
           // Y limits are applied only in auto-scale mode; manual mode keeps the limits set in
           // GraphReset.
-          if (ini.GetScaleCheck() == 0)
+          if (ini.GetScaleCheck() == IniFile.SCALE_AUTO)
           {
             CH_GRAPH.ChartAreas["ChartArea1"].AxisY.Maximum = graphTmpMax;
             CH_GRAPH.ChartAreas["ChartArea1"].AxisY.Minimum = graphTmpMin;
@@ -710,13 +710,13 @@ namespace ASS
       // Clears the points and the auto-scale band, then sets Y limits and colour from the stored
       // values for the current graph type.
       CH_GRAPH.Series[0].Points.Clear();
-      if (ini.GetGraphType() == 0)
+      if (ini.GetGraphType() == IniFile.GRAPH_COUNT)
       {
         CH_GRAPH.ChartAreas["ChartArea1"].AxisY.Maximum = ini.GetCntMax();
         CH_GRAPH.ChartAreas["ChartArea1"].AxisY.Minimum = ini.GetCntMin();
         CH_GRAPH.Series[0].Color = Color.FromArgb(ini.GetGraphCntR(), ini.GetGraphCntG(), ini.GetGraphCntB());
       }
-      else if (ini.GetGraphType() == 1)
+      else if (ini.GetGraphType() == IniFile.GRAPH_FREQUENCY)
       {
         CH_GRAPH.ChartAreas["ChartArea1"].AxisY.Maximum = ini.GetFreqMax();
         CH_GRAPH.ChartAreas["ChartArea1"].AxisY.Minimum = ini.GetFreqMin();
@@ -813,11 +813,11 @@ namespace ASS
         sWriter = new StreamWriter(filePath, false, Encoding.GetEncoding("shift_jis"));
         sWriter.WriteLine("現在時刻：{0}", DateTime.Now);
         sWriter.WriteLine("測定時間：{0}us", ini.GetMeasureTime());
-        if (ini.GetGraphType() == 0)
+        if (ini.GetGraphType() == IniFile.GRAPH_COUNT)
         {
           sWriter.WriteLine("経過時間[ms],カウント値[cnt]");
         }
-        else if (ini.GetGraphType() == 1)
+        else if (ini.GetGraphType() == IniFile.GRAPH_FREQUENCY)
         {
           sWriter.WriteLine("経過時間[ms],周波数[MHz]");
         }
@@ -929,7 +929,7 @@ namespace ASS
       }
       TB_MSR.Enabled = false;
       CB_PORT.Enabled = false;
-      if (ini.GetScaleCheck() == 0)
+      if (ini.GetScaleCheck() == IniFile.SCALE_AUTO)
       {
         if (!SetAutoScale())
         {
@@ -1233,7 +1233,7 @@ namespace ASS
     {
       if (RB_AUTO.Checked)
       {
-        ini.SetScaleCheck(0);
+        ini.SetScaleCheck(IniFile.SCALE_AUTO);
         if (!SetAutoScale())
         {
           return;
@@ -1241,7 +1241,7 @@ namespace ASS
       }
       else
       {
-        ini.SetScaleCheck(1);
+        ini.SetScaleCheck(IniFile.SCALE_MANUAL);
         if (!SetManualScale())
         {
           return;
@@ -1276,7 +1276,7 @@ namespace ASS
         // graph is reset so units are not mixed.
         TB_MAX.Text = ini.GetCntMax().ToString();
         TB_MIN.Text = ini.GetCntMin().ToString();
-        ini.SetGraphType(0);
+        ini.SetGraphType(IniFile.GRAPH_COUNT);
         if (isMeasure)
         {
           GraphReset();
@@ -1290,7 +1290,7 @@ namespace ASS
       {
         TB_MAX.Text = ini.GetFreqMax().ToString();
         TB_MIN.Text = ini.GetFreqMin().ToString();
-        ini.SetGraphType(1);
+        ini.SetGraphType(IniFile.GRAPH_FREQUENCY);
         if (isMeasure)
         {
           GraphReset();
@@ -1304,7 +1304,7 @@ namespace ASS
       {
         TB_MAX.Text = ini.GetDisMax().ToString();
         TB_MIN.Text = ini.GetDisMin().ToString();
-        ini.SetGraphType(2);
+        ini.SetGraphType(IniFile.GRAPH_DISTANCE);
         if (isMeasure)
         {
           GraphReset();
@@ -1365,12 +1365,12 @@ namespace ASS
         TB_LOG.Text = fileName;
       }
       // Writes the text currently shown for the selected type, with the stopwatch time in ms.
-      if (ini.GetGraphType() == 0)
+      if (ini.GetGraphType() == IniFile.GRAPH_COUNT)
       {
         sWriter.WriteLine("{0},{1}", sw.ElapsedMilliseconds, TB_CNT.Text);
         return;
       }
-      if (ini.GetGraphType() == 1)
+      if (ini.GetGraphType() == IniFile.GRAPH_FREQUENCY)
       {
         sWriter.WriteLine("{0},{1}", sw.ElapsedMilliseconds, TB_FREQ.Text);
         return;
