@@ -796,8 +796,7 @@ namespace ASS
         // never overwritten.
         for (fileNo = 0; fileNo < 1000; fileNo++)
         {
-          fileName = ini.GetLogHeader();
-          fileName = fileName + fileNo.ToString("D3") + ".csv";
+          fileName = ini.GetLogHeader() + fileNo.ToString("D3") + ".csv";
           filePath = folder + fileName;
           if (!File.Exists(filePath))
           {

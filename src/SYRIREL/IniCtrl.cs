@@ -25,8 +25,7 @@ namespace SYRIREL
             // App.ini.
             if (strFilNam == "")
             {
-                string StoreExecutable = System.Windows.Forms.Application.ExecutablePath;
-                m_strIniFilNam = Path.ChangeExtension(StoreExecutable, ".ini");
+                m_strIniFilNam = Path.ChangeExtension(System.Windows.Forms.Application.ExecutablePath, ".ini");
             }
             else 
             {
