@@ -178,6 +178,7 @@ namespace SensorShow2.Tests
       Assert.False(form.IsDisposed);
       Assert.True(form.Visible);
     }
+
     [Fact]
     public void TheChosenLogFolderGetsTheLogs()
     {

@@ -472,8 +472,8 @@ namespace ASS
           // MHz: 5000 counts over 1000 us is 5 MHz.
           double frequency = count / ini.GetMeasureTime();
           TB_FREQ.Text = frequency.ToString(FORMAT_FREQUENCY);
-          // The distance box always uses type 2, whatever the graph shows; the negative range
-          // markers are shown as text rather than a number.
+          // The distance box always uses the distance type, whatever the graph shows; the negative
+          // range markers are shown as text rather than a number.
           double distance = ConvertValue(count, IniFile.GRAPH_DISTANCE);
           if (distance >= 0)
           {
